@@ -31,7 +31,7 @@ public class TaskTests
    }
 
    [Theory]
-   [InlineData("#define _XDK_VER\t0x295A0AD4\n#define _XDK_EDITION 170600", "0x295A0AD4", "170600")]
+   [InlineData("#define _XDK_VER\t0x295A0AD4\n#define _XDK_EDITION\t170600", "0x295A0AD4", "170600")]
    [InlineData("", "ERROR Parsing xdk.h!", "ERROR Parsing xdk.h!")]
    public void CapilanoSetsVersionAndEditionOrErrorText(string header, string version, string edition)
    {
