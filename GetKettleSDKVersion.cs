@@ -8,7 +8,7 @@ using NAnt.Core.Attributes;
 namespace NAnt.GetXdkVersion
 {
   [TaskName("GetKettleSDKVersion")]
-  public class GetKettleSDKVersion : global::NAnt.Core.Task
+  public class GetKettleSDKVersion : Task
   {
     private String _versionheaderfile;
 
